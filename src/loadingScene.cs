@@ -1,0 +1,27 @@
+using UnityEngine;
+
+public class loadingScene : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+		// Invoke runs on scaled time, so a timeScale left at 0 would stop the load from ever
+		// firing.
+		Time.timeScale = 1;
+		Invoke("loadLevel",4f);
+		Invoke ("showInterstial", 2f);
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+
+	void loadLevel()
+	{
+		// Loads the scene name set on the level-select screen.
+		Application.LoadLevel(levelSelection.loadlevel);
+	}
+	void showInterstial()
+	{
+	}
+}
