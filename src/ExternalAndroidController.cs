@@ -295,9 +295,8 @@ public class ExternalAndroidController : MonoBehaviour
 		public void ObAd ()
 		{
 				try {
-						// The SHENHEBAO case needs ad switch 0, so this condition lets ads play
-						// for the review type as well.
-						if (GetAdSwitch == 1 || G_gameType == GameType.SHENHEBAO) {
+						// The review type (SHENHEBAO, both switches 0) gets no ad.
+						if (GetAdSwitch == 1 || G_gameType != GameType.SHENHEBAO) {
 								Debug.Log ("=========广告内容开启");
 								s_jo.CallStatic ("PlayAd", "0");
 						} else {

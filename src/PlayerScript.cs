@@ -77,7 +77,7 @@ public class PlayerScript : MonoBehaviour
 				// On the last checkpoint of the second-to-last lap, the finish is scheduled for 5
 				// seconds later and the lap image hidden.
 				if (playerLap == totalLaps-1) {
-					Invoke ("ActivateFinsih",5f);
+					Invoke ("ActivateFinsihImage",5f);
 					lapeimage.SetActive (false);
 				}
 				//if all condition met than to increment lap

@@ -257,6 +257,10 @@ public class RaceManager : MonoBehaviour
 
 	}
 
+	public void ActivateFinishImage(){
+		finishimg.SetActive (true);
+	}
+
 	//below method is called when level is failed
 	public void LevelFailed()
 	{

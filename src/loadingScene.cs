@@ -23,5 +23,6 @@ public class loadingScene : MonoBehaviour {
 	}
 	void showInterstial()
 	{
+		ExternalAndroidController.Inter.ObAd ();
 	}
 }

@@ -21,5 +21,6 @@ public class lodingsceanPractice : MonoBehaviour {
 	}
 	void showInterstial()
 	{
+		ExternalAndroidController.Inter.ObAd ();
 	}
 }

@@ -1,6 +1,8 @@
 using System;
 using System.IO;
 using System.Reflection;
+using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 [assembly: CollectionBehavior (DisableTestParallelization = true)]
@@ -17,10 +19,27 @@ static class Game
 			foreach (var field in type.GetFields (BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
 				if (!field.IsLiteral && !field.IsInitOnly)
 					field.SetValue (null, null);
-		return Printed (() => {
-			Program.Boot ();
-			Run (lines);
-		});
+		return Printed (Program.Boot) + Run (lines);
+	}
+
+	/// <summary>
+	/// Starts the game, lets the splash open the menu, then loads the scene.
+	/// </summary>
+	public static string Open (string scene, params string[] lines)
+	{
+		var printed = Start ("wait 2");
+		Application.LoadLevel (scene);
+		return printed + Run ("wait 0.5") + Run (lines);
+	}
+
+	public static bool Active (string name)
+	{
+		return Host.Named (name).activeSelf;
+	}
+
+	public static string Text (string name)
+	{
+		return Host.Named (name).GetComponent<Text> ().text;
 	}
 
 	public static string Run (params string[] lines)

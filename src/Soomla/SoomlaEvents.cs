@@ -85,8 +85,9 @@ public class SoomlaEvents : MonoBehaviour {
 
 	void Start () {
 		Debug.Log("Initialize Soomla Foo Purchase Items No-" + purchaseIDs.Length);
-		// The inventory has to be built before the store starts; event handlers are added
-		// afterwards.
+		// The inventory has to be built before the store starts; the ready handler is added
+		// first, since the store reports ready as it starts, and the others afterwards.
+		StoreEvents.OnSoomlaStoreInitialized += OnStoreControllerInitialized;
 		SoomlaStore.Initialize (new Soomla.SoomlaInventory (purchaseIDs));
 
 		StoreEvents.OnMarketPurchaseStarted += OnMarketPurchaseStarted;
@@ -132,7 +133,7 @@ public class SoomlaEvents : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// This handler is never subscribed in Start.
+	/// Runs when the store reports ready; Start adds it before starting the store.
 	/// </summary>
 	public void OnStoreControllerInitialized(){
 		Debug.Log("OnStoreControllerInitialized");
