@@ -6,7 +6,7 @@ using UnityEngine.UI;
 
 public static class Scenes
 {
-	public const int CheckPoints = 3, Laps = 2;
+	const int CheckPoints = 3, Laps = 2;
 
 	public static void LayOut (string scene)
 	{
@@ -101,7 +101,7 @@ public static class Scenes
 		race.opponentVehicles = new GameObject[3];
 		for (int i = 0; i < 3; i++) {
 			var rival = Add<OpponentScript> ("Rival" + (i + 1)).gameObject;
-			rival.AddComponent<RCCCarControllerV2> ();
+			rival.AddComponent<RCCCarControllerV2> ().maxspeed = 200;
 			rival.AddComponent<Rigidbody> ().constraints = RigidbodyConstraints.FreezeAll;
 			race.opponentVehicles [i] = rival;
 		}

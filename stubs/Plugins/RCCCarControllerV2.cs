@@ -4,7 +4,7 @@ using UnityEngine;
 
 public class RCCCarControllerV2 : MonoBehaviour
 {
-	public float maxspeed = 220;
+	public float maxspeed;
 	public float brakeInput;
 	public bool engineRunning = true;
 

@@ -99,7 +99,7 @@ namespace Soomla.Store
 		/// </summary>
 		public static void BuyItem (string itemId)
 		{
-			var good = Array.Find (SoomlaStore.goods ?? new VirtualGood[0], g => g.ItemId == itemId);
+			var good = Array.Find (SoomlaStore.goods, g => g.ItemId == itemId);
 			if (good == null) {
 				StoreEvents.OnUnexpectedErrorInStore?.Invoke ("no item " + itemId);
 				return;
