@@ -72,17 +72,19 @@ public class LevelSelectionTests
 		Assert.Equal (scene, Application.loadedLevelName);
 	}
 
-	[Fact]
-	public void NextLoadsTheLoadingSceneWhichShowsAnAdAt2SecondsAndThePickedLevelAt4 ()
+	[Theory]
+	[InlineData ("next", "loadingScene", "Level1")]
+	[InlineData ("practicemode", "practiceModLodingScene", "Practice")]
+	public void ALoadingSceneShowsAnAdAt2SecondsAndLoadsItsLevelAt4 (string button, string loading, string level)
 	{
-		Game.Open ("levelselection", "click levelSelection next");
-		Assert.Equal ("loadingScene", Application.loadedLevelName);
+		Game.Open ("levelselection", "click levelSelection " + button);
+		Assert.Equal (loading, Application.loadedLevelName);
 		Assert.DoesNotContain ("Java: ad 0", Game.Run ("wait 1.5"));
 		Assert.Contains ("Java: ad 0 shown", Game.Run ("wait 0.5"));
 		Game.Run ("wait 1.5");
-		Assert.Equal ("loadingScene", Application.loadedLevelName);
+		Assert.Equal (loading, Application.loadedLevelName);
 		Game.Run ("wait 0.5");
-		Assert.Equal ("Level1", Application.loadedLevelName);
+		Assert.Equal (level, Application.loadedLevelName);
 	}
 
 	[Theory]
@@ -101,16 +103,5 @@ public class LevelSelectionTests
 		Assert.Equal (completed, PlayerPrefs.GetInt ("completed"));
 		if (overlay != null)
 			Assert.False (Game.Active (overlay));
-	}
-
-	[Fact]
-	public void PracticeModeLoadsItsLoadingSceneWhichShowsAnAdAt2SecondsAndPracticeAt4 ()
-	{
-		Game.Open ("levelselection", "click levelSelection practicemode");
-		Assert.Equal ("practiceModLodingScene", Application.loadedLevelName);
-		Assert.DoesNotContain ("Java: ad 0", Game.Run ("wait 1.5"));
-		Assert.Contains ("Java: ad 0 shown", Game.Run ("wait 0.5"));
-		Game.Run ("wait 2");
-		Assert.Equal ("Practice", Application.loadedLevelName);
 	}
 }
