@@ -35,23 +35,23 @@ public static class Program
 	{
 		var w = line.Split (' ', StringSplitOptions.RemoveEmptyEntries);
 		switch (w.FirstOrDefault () + " " + w.Length) {
-		case "wait 2":
-			Frames ((int)Math.Ceiling (Number (w [1]) / Host.FrameLength));
+		case "wait 2" when Number (w [1], out float seconds):
+			Frames ((int)Math.Ceiling (seconds / Host.FrameLength));
 			return;
 		case "click 3":
 		case "click 4":
 			Active (w [1])?.SendMessage (w [2], w.Length > 3 ? w [3] : null);
 			break;
-		case "key 2":
-			Host.Press (Enum.Parse<KeyCode> (w [1], true));
+		case "key 2" when Enum.TryParse (w [1], true, out KeyCode key) && Enum.IsDefined (key):
+			Host.Press (key);
 			break;
 		case "enter 3":
 			Enter (Active (w [1]), Active (w [2])?.GetComponent<Collider> ());
 			break;
-		case "move 5":
+		case "move 5" when Number (w [2], out float x) && Number (w [3], out float y) && Number (w [4], out float z):
 			var moved = Active (w [1]);
 			if (moved != null)
-				moved.transform.position = new Vector3 (Number (w [2]), Number (w [3]), Number (w [4]));
+				moved.transform.position = new Vector3 (x, y, z);
 			break;
 		case "show 2":
 			Show (w [1]);
@@ -76,9 +76,12 @@ public static class Program
 			Host.Frame ();
 	}
 
-	static float Number (string word)
+	/// <summary>
+	/// A number as typed; anything else leaves the line not understood.
+	/// </summary>
+	static bool Number (string word, out float number)
 	{
-		return float.Parse (word, CultureInfo.InvariantCulture);
+		return float.TryParse (word, NumberStyles.Float, CultureInfo.InvariantCulture, out number);
 	}
 
 	static GameObject Active (string name)

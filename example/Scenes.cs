@@ -50,10 +50,10 @@ public static class Scenes
 		settings.MusicOn = new Sprite { name = "MusicOn" };
 		settings.MusicOff = new Sprite { name = "MusicOff" };
 		settings.MusicAudio = music;
-		Add<dasdadad> ("dasdadad").DontDestroyObjects = new [] { music.gameObject };
 		var store = Add<SoomlaEvents> ("Store");
 		store.purchaseIDs = new [] { "wedding", "party", "remove_ads" };
 		store.gameObject.AddComponent<UnlockItems> ();
+		Add<dasdadad> ("dasdadad").DontDestroyObjects = new [] { store.gameObject };
 	}
 
 	static void LevelSelection ()

@@ -48,9 +48,9 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void MusicAndSoundStartOnAndFlipTheSavedValueSpriteAndSource ()
+	public void MusicAndSoundStartOnAndFlipTheSavedValueSpriteAndSourceOnASecondVisitToo ()
 	{
-		Game.Start ("wait 2", "click MenuController setting");
+		Game.Start ("wait 2", "click MenuController Play", "key Escape", "click MenuController setting");
 		Assert.Equal ("ON", PlayerPrefs.GetString ("MusicStatus"));
 		Assert.Equal ("ON", PlayerPrefs.GetString ("SoundStatus"));
 		Game.Run ("click Settingcanvas MusicChange", "click Settingcanvas SoundChange");
@@ -121,15 +121,16 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void KeptMusicOutlivesLoadsAndTheMenuDestroysItsOwnCopy ()
+	public void KeptStoreOutlivesLoadsAndTheMenuDestroysItsOwnCopyWhoseEventsLogNoMore ()
 	{
 		Game.Start ("wait 2");
-		var music = Host.Named ("Music");
+		var store = Host.Named ("Store");
 		Game.Run ("click MenuController Play");
-		Assert.Same (music, Host.Named ("Music"));
-		Game.Run ("key Escape");
+		Assert.Same (store, Host.Named ("Store"));
+		var printed = Game.Run ("key Escape", "click Store Buy_Party");
 		Assert.Equal ("Mainmenu", Application.loadedLevelName);
-		music.SetActive (false);
-		Assert.Null (GameObject.Find ("Music"));
+		Assert.Single (printed.Split ('\n'), "OnMarketPurchaseStarted: party");
+		store.SetActive (false);
+		Assert.Null (GameObject.Find ("Store"));
 	}
 }
