@@ -84,10 +84,12 @@ public class PlayerScript : MonoBehaviour
 				playerLap = playerLap + 1;
 
 				// The final cube is hidden for 2 seconds after each lap, then restored by
-				// deactive.
+				// deactive; the finish image is due 20 seconds after the last lap only.
 				finalcube.SetActive(false);
 				Invoke ("deactive",2f);
-				Invoke ("ActivateFinsihImage",20f);
+				if (playerLap > totalLaps) {
+					Invoke ("ActivateFinsihImage",20f);
+				}
 
 				//make player checkpoint 0
 				playerCheckPoint = 0;

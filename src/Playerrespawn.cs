@@ -43,19 +43,19 @@ public class Playerrespawn : MonoBehaviour
                     currentMinDistance = currentDistance;
                     curentSpawnPoint = spawnPoints[i];
                 }
-                // The car is moved only on the last index, so with a single spawn point the loop
-                // never moves it.
-                if (i == spawnPoints.Length - 1)
-                {
-                    //selected spawn point will be set as a spawn point for vehicle
-                    respawnPosition = new Vector3(curentSpawnPoint.transform.position.x, curentSpawnPoint.transform.position.y + 1, curentSpawnPoint.transform.position.z);
-                    playerCar.transform.position = respawnPosition;
-					rotation = Quaternion.Euler(curentSpawnPoint.transform.rotation.x, curentSpawnPoint.transform.rotation.y - 30, curentSpawnPoint.transform.rotation.z);
-					playerCar.transform.rotation = rotation;
-					// This overwrites the rotation set just above, so the car ends up with the
-					// spawn point's own Euler angles.
-					playerCar.eulerAngles = new Vector3 (curentSpawnPoint.eulerAngles.x,curentSpawnPoint.eulerAngles.y, curentSpawnPoint.eulerAngles.z);
-                }
+            }
+            // The car is moved on the last index, once every point has been compared; with a
+            // single spawn point that is index 0.
+            if (i == spawnPoints.Length - 1)
+            {
+                //selected spawn point will be set as a spawn point for vehicle
+                respawnPosition = new Vector3(curentSpawnPoint.transform.position.x, curentSpawnPoint.transform.position.y + 1, curentSpawnPoint.transform.position.z);
+                playerCar.transform.position = respawnPosition;
+				rotation = Quaternion.Euler(curentSpawnPoint.transform.rotation.x, curentSpawnPoint.transform.rotation.y - 30, curentSpawnPoint.transform.rotation.z);
+				playerCar.transform.rotation = rotation;
+				// This overwrites the rotation set just above, so the car ends up with the
+				// spawn point's own Euler angles.
+				playerCar.eulerAngles = new Vector3 (curentSpawnPoint.eulerAngles.x,curentSpawnPoint.eulerAngles.y, curentSpawnPoint.eulerAngles.z);
             }
         }
     }

@@ -274,9 +274,9 @@ public class RaceManager : MonoBehaviour
 	//below method called when next level button is pressed
 	public void NextBtn()
 	{
-			Application.LoadLevel("Levelselection");
-			// This second load request follows the first and loads build index 0.
+			// The later load request wins, so the level selection loads.
 			Application.LoadLevel(0);
+			Application.LoadLevel("Levelselection");
 			Time.timeScale = 1;
 	}
 
@@ -296,7 +296,7 @@ public class RaceManager : MonoBehaviour
 	public void resume()
 	{
 		levelpaused.SetActive(false);
-		AudioListener.volume = 1; 
+		AudioListener.volume = 1; GameplayCanvas.SetActive(true);
 		Time.timeScale = 1;
 	}
  

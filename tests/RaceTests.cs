@@ -24,6 +24,12 @@ public class RaceTests
 		Assert.False (Game.Active ("finishimg"));
 		Game.Run ("wait 0.5");
 		Assert.True (Game.Active ("finishimg"));
+		Game.Start ("wait 2");
+		Application.LoadLevel ("Level1");
+		Host.Frame ();
+		Host.Named ("RaceManager").GetComponent<RaceManager> ().totalLaps = 3;
+		Game.Run ("wait 0.5", "enter Player 1", "enter Player 2", "enter Player 3", "wait 25");
+		Assert.False (Game.Active ("finishimg"));
 	}
 
 	[Fact]
@@ -147,6 +153,7 @@ public class RaceTests
 		Assert.Equal (0, Time.timeScale);
 		Game.Run ("key Escape");
 		Assert.False (Game.Active ("levelpaused"));
+		Assert.True (Game.Active ("GameplayCanvas"));
 		Assert.Equal (1, Time.timeScale);
 	}
 
@@ -162,7 +169,7 @@ public class RaceTests
 	[Theory]
 	[InlineData ("home", "Mainmenu")]
 	[InlineData ("home1", "levelselection")]
-	[InlineData ("NextBtn", "Splash")]
+	[InlineData ("NextBtn", "levelselection")]
 	public void ResultButtonsLoadTheirScene (string button, string scene)
 	{
 		Game.Open ("Level4", "click RaceManager RaceEnd", "click RaceManager " + button);
@@ -190,5 +197,8 @@ public class RaceTests
 		Game.Run ("move Player 10 0 0", "click Playerrespawn Respawn");
 		Assert.Equal ("(0.0, 1.0, 0.0)", car.position.ToString ());
 		Assert.Equal (90, car.eulerAngles.y);
+		Host.Named ("Playerrespawn").GetComponent<Playerrespawn> ().spawnPoints = new [] { Host.Named ("spawn2").transform };
+		Game.Run ("click Playerrespawn Respawn");
+		Assert.Equal ("(100.0, 1.0, 50.0)", car.position.ToString ());
 	}
 }
