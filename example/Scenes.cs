@@ -53,7 +53,7 @@ public static class Scenes
 		var store = Add<SoomlaEvents> ("Store");
 		store.purchaseIDs = new [] { "wedding", "party", "remove_ads" };
 		store.gameObject.AddComponent<UnlockItems> ();
-		Add<dasdadad> ("dasdadad").DontDestroyObjects = new [] { store.gameObject };
+		Add<PersistentObjects> ("PersistentObjects").DontDestroyObjects = new [] { store.gameObject };
 	}
 
 	static void LevelSelection ()

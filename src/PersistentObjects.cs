@@ -4,7 +4,7 @@ using UnityEngine;
 /// Only the first instance keeps its objects alive across loads; later instances destroy their own
 /// copies, which prevents duplicates when a scene reloads.
 /// </summary>
-public class dasdadad : MonoBehaviour
+public class PersistentObjects : MonoBehaviour
 {
 		public GameObject[] DontDestroyObjects;
 		private static bool isExist = false;
