@@ -84,9 +84,9 @@ public class PlayerScript : MonoBehaviour
 				playerLap = playerLap + 1;
 
 				// The final cube is hidden for 2 seconds after each lap, then restored by
-				// deactive; the finish image is due 20 seconds after the last lap only.
+				// restoreFinalCube; the finish image is due 20 seconds after the last lap only.
 				finalcube.SetActive(false);
-				Invoke ("deactive",2f);
+				Invoke ("restoreFinalCube",2f);
 				if (playerLap > totalLaps) {
 					Invoke ("ActivateFinsihImage",20f);
 				}
@@ -131,7 +131,7 @@ public class PlayerScript : MonoBehaviour
 			}
 		}
 	}
-	void deactive(){
+	void restoreFinalCube(){
 		finalcube.SetActive(true);
 	}
 	public void ActivateFinsihImage(){
