@@ -454,9 +454,9 @@ public class ExternalAndroidController : MonoBehaviour
 		/// </summary>
 		public static bool isNewDay (string type)
 		{
-				if (PlayerPrefs.GetString (type).Contains (DateTime.Now.ToLongDateString ().ToString ()) == false) {
+				if (PlayerPrefs.GetString (type).Contains (DateTime.Now.ToLongDateString ()) == false) {
 						string str = PlayerPrefs.GetString (type);
-						PlayerPrefs.SetString (type, str + '/' + DateTime.Now.ToLongDateString ().ToString ());
+						PlayerPrefs.SetString (type, str + '/' + DateTime.Now.ToLongDateString ());
 						return true;
 				}
 				return false;
